@@ -62,34 +62,10 @@ namespace AliYunDnsUpdate
         private System.ComponentModel.IContainer components;
 
         /// <summary>
-        /// 当前域
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="args"></param>
-        /// <returns></returns>
-        private Assembly CurrentDomain_AssemblyResolve(object sender, ResolveEventArgs args)
-        {
-            // The resource key is the simple assembly name with dots turned into underscores, e.g.
-            // "Newtonsoft.Json, Version=..." becomes "Newtonsoft_Json". A byte-array resource
-            // under that key must exist for every library resolved here.
-            var dllName = args.Name.Contains(",") ? args.Name.Substring(0, args.Name.IndexOf(',')) : args.Name.Replace(".dll", "");
-            dllName = dllName.Replace(".", "_");
-            // Satellite "*.resources" lookups get null so the runtime carries on with its own
-            // fallback instead of trying to load a library resource.
-            if (dllName.EndsWith("_resources")) return null;
-            var rm = new ResourceManager(GetType().Namespace + ".Properties.Resources", Assembly.GetExecutingAssembly());
-
-            return Assembly.Load((byte[])rm.GetObject(dllName));
-        }
-
-        /// <summary>
         /// 构造方法
         /// </summary>
         public Main()
         {
-            // Subscribed before InitializeComponent and before any Json.NET or SDK call, because
-            // those assemblies are only loaded from embedded resources through this handler.
-            AppDomain.CurrentDomain.AssemblyResolve += CurrentDomain_AssemblyResolve;//加载资源
             InitializeComponent();
             Control.CheckForIllegalCrossThreadCalls = false;//关闭跨线程调用检查
         }
@@ -101,6 +77,7 @@ namespace AliYunDnsUpdate
         /// <param name="e"></param>
         private void Main_Load(object sender, EventArgs e)
         {
+            Load -= Main_Load;//Mono再次触发Load(重建句柄时)，只执行一次
             StartMinimized();//默认启动最小化
             // First run writes a default file with empty keys, then opens the settings tab with
             // auto update off.
