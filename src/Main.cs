@@ -261,9 +261,9 @@ namespace AliYunDnsUpdate
         private bool IsDomainName(string s)
         {
             if (string.IsNullOrEmpty(s)) return false;
-            // The pattern needs at least one dot, so "localhost" fails. It is not anchored, so the
-            // test passes if any part of s matches.
-            Regex r = new Regex(@"[a-zA-Z0-9][-a-zA-Z0-9]{0,62}(\.[a-zA-Z0-9][-a-zA-Z0-9]{0,62})+");
+            // The pattern needs at least one dot, so "localhost" fails. It is anchored, so the
+            // whole of s must match.
+            Regex r = new Regex(@"^[a-zA-Z0-9][-a-zA-Z0-9]{0,62}(\.[a-zA-Z0-9][-a-zA-Z0-9]{0,62})+$");
             return r.IsMatch(s);
         }
 
