@@ -84,7 +84,7 @@ namespace Aliyun.Acs.Core
 
     public class DefaultAcsClient
     {
-        public const string ServiceFile = "AliyunDns.json";
+        private const string ServiceFile = "AliyunDns.json";
         private readonly IClientProfile profile;
 
         public DefaultAcsClient(IClientProfile profile)
