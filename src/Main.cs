@@ -110,6 +110,7 @@ namespace AliYunDnsUpdate
             {
                 MessageBox.Show("加载配置文件异常!");
                 StartMinimized();
+                return;
             }
             pictureBox1_Click(null, null);//执行立即更新
         }
@@ -518,6 +519,13 @@ namespace AliYunDnsUpdate
                 };
                 var dres = Cli.GetAcsResponse(dreq);//发送请求
                 var reclist = dres.DomainRecords;
+                // Records beyond the first page are read page by page until TotalCount is reached.
+                while (reclist.Count < dres.TotalCount)
+                {
+                    dreq.PageNumber = reclist.Count / dreq.PageSize + 1;
+                    dres = Cli.GetAcsResponse(dreq);
+                    reclist.AddRange(dres.DomainRecords);
+                }
                 // Find returns the first A record whose RR matches exactly, case included.
                 var eachrec = reclist.Find(rec => { return rec.Type.Equals("A") && rec.RR.Equals(RR); });
                 if (eachrec != null)
@@ -638,20 +646,29 @@ namespace AliYunDnsUpdate
                     label_t3.Text = stmp.ToString();
                     if (stmp >= UpdateIntervalTime)
                     {
-                        LWanIP = GetLocalWanIp();
-                        if (LWanIP.Equals("0.0.0.0")) label_localWanIP.Text = "本地外网IP：获取失败";
-                        // This counter text is replaced by the status from ObtainDomainRecords
-                        // when a matching record is found.
-                        if (LWanIP != DNameIP) label_t4.Text = stmp.ToString();
-                        pictureBox1_Click(null, null);
+                        string ip = GetLocalWanIp();
+                        // A failed lookup keeps the last address and skips the update, so the
+                        // record is never pointed at the placeholder.
+                        if (ip.Equals("0.0.0.0")) label_localWanIP.Text = "本地外网IP：获取失败";
+                        else
+                        {
+                            LWanIP = ip;
+                            label_localWanIP.Text = "本地外网IP：" + LWanIP;
+                            // This counter text is replaced by the status from ObtainDomainRecords
+                            // when a matching record is found.
+                            if (LWanIP != DNameIP) label_t4.Text = stmp.ToString();
+                            pictureBox1_Click(null, null);
+                        }
                         // Reset only after the check, so a slow network call does not shorten the
                         // next interval.
                         stmp = 0;
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, "[Dalrarex]出现致命错误：", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                ExecFailure();
             }
         }
 

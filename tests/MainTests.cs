@@ -63,10 +63,7 @@ namespace AliYunDnsUpdate.Tests
             {
                 Assert.Equal("本地外网IP：127.0.0.1", Get<Label>(main, "label_localWanIP").Text);
             }
-            var closed = new TcpListener(IPAddress.Loopback, 0);
-            closed.Start();
-            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
-            closed.Stop();
+            WebRequest.DefaultWebProxy = Unreachable();
             using (var main = StartQuietly())
             {
                 Assert.Equal("本地外网IP：获取失败", Get<Label>(main, "label_localWanIP").Text);
@@ -145,6 +142,9 @@ namespace AliYunDnsUpdate.Tests
                 Assert.Equal("127.0.0.1", (string)Read("AliyunDns.json")["Records"][0]["Value"]);
                 Assert.Equal("7", Get<TextBox>(main, "TextBox_RecordId").Text);
                 Assert.Equal("7", (string)Read("Config.Dat")["Config"]["RecordId"]);
+                WriteDns("1.2.3.4", others: 10);//记录在第二页
+                Raise(Get<PictureBox>(main, "pictureBox1"), "OnClick", EventArgs.Empty);
+                Assert.Equal("127.0.0.1", (string)Read("AliyunDns.json")["Records"].Single(rec => (string)rec["RR"] == "www")["Value"]);
             }
         }
 
@@ -202,6 +202,12 @@ namespace AliYunDnsUpdate.Tests
                 Raise(auto, "OnClick", EventArgs.Empty);//重新勾选
                 Raise(timer, "OnTick", EventArgs.Empty);
                 Assert.Equal("1", counter.Text);
+
+                WebRequest.DefaultWebProxy = Unreachable();
+                Raise(timer, "OnTick", EventArgs.Empty);
+                Assert.Equal("本地外网IP：获取失败", Get<Label>(main, "label_localWanIP").Text);
+                Raise(Get<PictureBox>(main, "pictureBox1"), "OnClick", EventArgs.Empty);
+                Assert.Equal("127.0.0.1", (string)Read("AliyunDns.json")["Records"][0]["Value"]);
             }
         }
 
@@ -314,12 +320,26 @@ namespace AliYunDnsUpdate.Tests
         }
 
         /// <summary>
-        /// Writes the DNS stand-in's file with the www A record at value, or no record for null.
+        /// Writes the DNS stand-in's file with others A records of other hosts and then the www A record
+        /// at value, or no www record for null.
         /// </summary>
-        private static void WriteDns(string value, string secret = "ExampleSecret")
+        private static void WriteDns(string value, string secret = "ExampleSecret", int others = 0)
         {
-            var record = value == null ? "" : "{\"RecordId\":\"7\",\"DomainName\":\"example.com\",\"RR\":\"www\",\"Type\":\"A\",\"Value\":\"" + value + "\"}";
-            File.WriteAllText("AliyunDns.json", "{\"AccessKeyID\":\"LTAI4Example\",\"AccessKeySecret\":\"" + secret + "\",\"Domains\":[\"example.com\"],\"Records\":[" + record + "]}");
+            var records = Enumerable.Range(0, others).Select(i => "{\"RecordId\":\"" + (10 + i) + "\",\"DomainName\":\"example.com\",\"RR\":\"host" + i + "\",\"Type\":\"A\",\"Value\":\"10.0.0." + i + "\"}").ToList();
+            if (value != null) records.Add("{\"RecordId\":\"7\",\"DomainName\":\"example.com\",\"RR\":\"www\",\"Type\":\"A\",\"Value\":\"" + value + "\"}");
+            File.WriteAllText("AliyunDns.json", "{\"AccessKeyID\":\"LTAI4Example\",\"AccessKeySecret\":\"" + secret + "\",\"Domains\":[\"example.com\"],\"Records\":[" + string.Join(",", records) + "]}");
+        }
+
+        /// <summary>
+        /// A proxy at a closed port, so the public IP lookup fails.
+        /// </summary>
+        private static WebProxy Unreachable()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            var proxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)closed.LocalEndpoint).Port);
+            closed.Stop();
+            return proxy;
         }
 
         private static JObject Read(string file)

@@ -4,6 +4,7 @@ using Aliyun.Acs.Core;
 using Aliyun.Acs.Core.Exceptions;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Aliyun.Acs.Alidns.Model.V20150109
 {
@@ -22,19 +23,22 @@ namespace Aliyun.Acs.Alidns.Model.V20150109
     public class DescribeDomainRecordsResponse
     {
         public List<DomainRecord> DomainRecords { get; set; }
+        public long? TotalCount { get; set; }
     }
 
     public class DescribeDomainRecordsRequest : AcsRequest<DescribeDomainRecordsResponse>
     {
         public string DomainName { get; set; }
         public long? PageSize { get; set; }
+        public long? PageNumber { get; set; }
 
         internal override DescribeDomainRecordsResponse Execute(DnsAccount account)
         {
             account.CheckDomain(DomainName);
             var records = account.Records.FindAll(rec => rec.DomainName == DomainName);
-            if (PageSize.HasValue && records.Count > PageSize.Value) records = records.GetRange(0, (int)PageSize.Value);
-            return new DescribeDomainRecordsResponse { DomainRecords = records };
+            long total = records.Count;
+            if (PageSize.HasValue) records = records.Skip((int)(((PageNumber ?? 1) - 1) * PageSize.Value)).Take((int)PageSize.Value).ToList();
+            return new DescribeDomainRecordsResponse { DomainRecords = records, TotalCount = total };
         }
     }
 
