@@ -585,7 +585,7 @@ namespace AliYunDnsUpdate
                     Type = "A",
                     Value = LWanIP,
                 };
-                var nres = Cli.GetAcsResponse(areq);//发送请求     
+                Cli.GetAcsResponse(areq);//发送请求
             }
             catch (ServerException exm)
             {
@@ -614,7 +614,7 @@ namespace AliYunDnsUpdate
                     Type = "A",
                     Value = LWanIP,
                 };
-                var nurs = Cli.GetAcsResponse(ureq);//发送请求           
+                Cli.GetAcsResponse(ureq);//发送请求
             }
             catch (ServerException exm)
             {
