@@ -42,7 +42,7 @@ namespace AliYunDnsUpdate
         /// <summary>
         /// Seconds counted since the last check.
         /// </summary>
-        private int stmp;
+        private int elapsedSeconds;
         /// <summary>
         /// Seconds between checks.
         /// </summary>
@@ -637,12 +637,12 @@ namespace AliYunDnsUpdate
             {
                 if (checkBox_AutoUpdateEnable.Checked)
                 {
-                    // The timer ticks every 1000 ms, so stmp counts seconds. With
+                    // The timer ticks every 1000 ms, so each tick adds one second. With
                     // UpdateIntervalTime 300 the check runs on the 300th tick, about five minutes.
                     // It only counts while auto update is checked.
-                    stmp += 1;
-                    label_t3.Text = stmp.ToString();
-                    if (stmp >= UpdateIntervalTime)
+                    elapsedSeconds += 1;
+                    label_t3.Text = elapsedSeconds.ToString();
+                    if (elapsedSeconds >= UpdateIntervalTime)
                     {
                         string ip = GetLocalWanIp();
                         // A failed lookup keeps the last address and skips the update, so the
@@ -654,12 +654,12 @@ namespace AliYunDnsUpdate
                             label_localWanIP.Text = "本地外网IP：" + LWanIP;
                             // This counter text is replaced by the status from ObtainDomainRecords
                             // when a matching record is found.
-                            if (LWanIP != DNameIP) label_t4.Text = stmp.ToString();
+                            if (LWanIP != DNameIP) label_t4.Text = elapsedSeconds.ToString();
                             pictureBox1_Click(null, null);
                         }
                         // Reset only after the check, so a slow network call does not shorten the
                         // next interval.
-                        stmp = 0;
+                        elapsedSeconds = 0;
                     }
                 }
             }
@@ -679,7 +679,7 @@ namespace AliYunDnsUpdate
         {
             // Re-enabling auto update restarts the countdown from zero instead of resuming an old
             // count.
-            if (checkBox_AutoUpdateEnable.Checked) stmp = 0;
+            if (checkBox_AutoUpdateEnable.Checked) elapsedSeconds = 0;
         }
 
 
