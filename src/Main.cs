@@ -143,7 +143,7 @@ namespace AliYunDnsUpdate
         /// <summary>
         /// 属性赋值
         /// </summary>
-        private void Fz()
+        private void ShowConfig()
         {
             TextBox_AccessKeyID.Text = AccessKeyID;
             TextBox_AccessKeySecret.Text = AccessKeySecret;
@@ -181,7 +181,7 @@ namespace AliYunDnsUpdate
                 // values back to the fields. A RecordId that differs from the box text also
                 // triggers a save through TextBox_RecordId_TextChanged. An unchanged text fires
                 // nothing, so that save-and-reload cycle stops.
-                Fz();
+                ShowConfig();
                 // The client is rebuilt on every read so keys saved from the settings tab take
                 // effect at once. The region is fixed.
                 CProfile = DefaultProfile.GetProfile("cn-hangzhou", AccessKeyID, AccessKeySecret);
